@@ -55,7 +55,7 @@ namespace SelroVel
 
             Harmony H = new Harmony(ModGUID);
             // Passing this type applies only the two attributed postfixes below.
-            H.PatchAll(typeof(DoubleDropsPlugin));
+            H.CreateClassProcessor(typeof(DoubleDropsPlugin)).Patch();
         }
 
         [HarmonyPatch(typeof(DropTable), "GetDropList", new System.Type[] { })]
