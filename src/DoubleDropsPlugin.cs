@@ -53,9 +53,9 @@ namespace SelroVel
             CorePlugin.AyarEkle("2x Maden ve Hayvan", "Maden Drop Carpani", "Bakir, kalay, gumus ve zindan demir droplarini carpar.", MadenCarpani, 1, 5);
             CorePlugin.AyarEkle("2x Maden ve Hayvan", "Hayvan Drop Carpani", "Domuz, neck, geyik ve yaratik droplarini carpar.", HayvanDropCarpani, 1, 5);
 
-            Harmony H = new Harmony(ModGUID);
+            Harmony harmony = new Harmony(ModGUID);
             // Passing this type applies only the two attributed postfixes below.
-            H.CreateClassProcessor(typeof(DoubleDropsPlugin)).Patch();
+            harmony.CreateClassProcessor(typeof(DoubleDropsPlugin)).Patch();
         }
 
         [HarmonyPatch(typeof(DropTable), "GetDropList", new System.Type[] { })]
